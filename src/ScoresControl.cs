@@ -22,6 +22,7 @@ public class ScoresControl : MonoBehaviour
 
     private ThirdPersonCharacter character;
     private bool defeated;
+    private bool won;
 
     private InterstitialAd interstitial;
 
@@ -113,6 +114,9 @@ public class ScoresControl : MonoBehaviour
 
     private System.Collections.IEnumerator Victory()
     {
+        if (won)
+            yield break;
+        won = true;
         RequestInterstitial();
         // This wait runs on scaled time, so it stalls while the game is paused.
         yield return new WaitForSeconds(7f);
